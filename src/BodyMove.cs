@@ -20,8 +20,9 @@ public class BodyMove : MonoBehaviour
     {
         // The speed is copied every frame so SpeedUp changes reach each segment at once.
         FollowSpeed = HeadMove.FollowSpeed;
-        // Keeps a 1-unit gap so segments do not stack on the one ahead.
-        if (Vector3.Distance(transform.position, preTransform.position) > 1)
+        // Keeps a 1-unit gap so segments do not stack on the one ahead; a cut segment, which has
+        // none, waits for its Destroy.
+        if (preTransform != null && Vector3.Distance(transform.position, preTransform.position) > 1)
 
         {
             transform.Translate((preTransform.position - transform.position).normalized * FollowSpeed * Time.deltaTime);

@@ -32,6 +32,9 @@ public abstract class GameTest
         return o;
     }
 
+    protected static Component Add(GameObject o, System.Type script) =>
+        (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(o, null);
+
     protected static T Button<T>(string name) where T : MonoBehaviour, new()
     {
         var o = Make(name);

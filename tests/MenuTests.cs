@@ -22,7 +22,7 @@ public class MenuTests : GameTest
         var play = Make("Click").AddComponent<AudioSource>();
         var kept = Make("Kept");
         UnityEngine.Object.DontDestroyOnLoad(kept);
-        var component = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(button, null);
+        var component = Add(button, script);
         script.GetField("play").SetValue(component, play);
         script.GetField("Object")?.SetValue(component, kept);
         Engine.Frame(Step);
