@@ -10,7 +10,7 @@ public class Music : MonoBehaviour
      
     void Start()
     {
-       
+        sd.onValueChanged.AddListener(delegate { Con_sound(); });
     }
 
     // Update is called once per frame
@@ -19,7 +19,7 @@ public class Music : MonoBehaviour
         
     }
     /// <summary>
-    /// Meant as the slider's value-changed callback; AudioSource volume uses the 0 to 1 range.
+    /// The slider's value-changed callback, registered in Start; AudioSource volume uses the 0 to 1 range.
     /// </summary>
     public void Con_sound()
     {

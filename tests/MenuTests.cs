@@ -70,4 +70,46 @@ public class MenuTests : GameTest
         Assert.Equal(new Vector3(-70, 0, 0), set.set.transform.position);
         Assert.True(head.GetComponent<HeadMove>().enabled);
     }
+
+    [Fact]
+    public void VolumeSliderSetsTheMusicVolume()
+    {
+        var music = Make("Music").AddComponent<Music>();
+        music.asound = music.gameObject.AddComponent<AudioSource>();
+        music.sd = Make("Slider").AddComponent<Slider>();
+        Engine.Frame(Step);
+        music.sd.value = 0.3f;
+        Assert.Equal(0.3f, music.asound.volume);
+    }
+
+    [Fact]
+    public void BackgroundMusicKeepsOneCopyAcrossScenes()
+    {
+        var saved = Make("Saved");
+        saved.AddComponent<Save>();
+        var first = Make("NbSave").AddComponent<NbSave>();
+        first.MusicBk = Make("MusicBk");
+        Engine.Frame(Step);
+        var clone = GameObject.Find("clone");
+        Assert.True(clone != null && first.MusicBk == null);
+
+        SceneManager.LoadScene("Star");
+        Engine.Frame(Step);
+        var again = Make("NbSave").AddComponent<NbSave>();
+        again.MusicBk = Make("MusicBk");
+        Engine.Frame(Step);
+        SceneManager.LoadScene("Setting");
+        Engine.Frame(Step);
+        Assert.True(again.MusicBk == null && clone != null && saved != null);
+        clone.SetActive(false);
+        Assert.True(GameObject.Find("clone") == null);
+
+        var alive = Make("Musicalive").AddComponent<Musicalive>();
+        alive.Music = Make("Music");
+        Engine.Frame(Step);
+        Assert.True(alive.Music != null);
+        Make("Have");
+        Engine.Frame(Step);
+        Assert.True(alive.Music == null);
+    }
 }
