@@ -48,15 +48,21 @@ public class ClassicTests : GameTest
         Assert.True(food == null);
     }
 
+    Grass MakeGrass()
+    {
+        var cut = Make("Grass", 3, 30).AddComponent<Grass>();
+        cut.gameObject.AddComponent<Collider2D>();
+        cut.play = cut.gameObject.AddComponent<AudioSource>();
+        cut.Body = body;
+        return cut;
+    }
+
     [Fact]
     public void GrassCutsTwoTailSegmentsAndRespawnsTwoSecondsLater()
     {
         var first = Snake(0, 30, 3);
-        var grass = Make("Grass", 3, 30);
-        var cut = grass.AddComponent<Grass>();
-        grass.AddComponent<Collider2D>();
-        cut.play = grass.AddComponent<AudioSource>();
-        cut.Body = body;
+        var cut = MakeGrass();
+        var grass = cut.gameObject;
         PointAt(10, 30);
         RunUntil(() => Grass.Score != 0);
 
@@ -190,11 +196,7 @@ public class ClassicTests : GameTest
     public void LosingTheLastSegmentIsDeath()
     {
         Snake(0, 30);
-        var grass = Make("Grass", 3, 30);
-        var cut = grass.AddComponent<Grass>();
-        grass.AddComponent<Collider2D>();
-        cut.play = grass.AddComponent<AudioSource>();
-        cut.Body = body;
+        MakeGrass();
         var die = Ending();
         Food.Score = 30;
         PointAt(20, 30);

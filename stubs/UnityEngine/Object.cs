@@ -38,7 +38,7 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Destroy(obj, 0);
         // Only whole game objects are destroyed here; the scripts destroy nothing else.
         public static void Destroy(Object obj, float t) => Engine.destroys.Add((obj as GameObject, Time.time + t));
-        public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).kept = true;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
         internal object MemberwiseCopy() => MemberwiseClone();
     }
 

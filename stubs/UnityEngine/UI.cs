@@ -19,7 +19,7 @@ namespace UnityEngine.UI
 
     public class Slider : Behaviour
     {
-        float current = 1;
+        float current;
         public SliderEvent onValueChanged = new SliderEvent();
         public float value
         {
