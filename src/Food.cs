@@ -30,8 +30,8 @@ public class Food : MonoBehaviour
             gameObject.SetActive(false);
 
         }
-        // This test is true for every tag, so any collider, even a wall, moves the food.
-        if (other.tag != "Head" || other.tag != "Body" || other.tag != "BackGround")
+        // Eaten, or resting on an obstacle, the food moves; the body and the background leave it.
+        if (other.tag != "Body" && other.tag != "BackGround")
         {
             ReMake();
         }

@@ -36,7 +36,7 @@ public class Grass : MonoBehaviour
             gameObject.SetActive(false);
 
         }
-        if (other.tag != "Head" || other.tag != "Body" || other.tag != "BackGround")
+        if (other.tag != "Body" && other.tag != "BackGround")
         {
             // Invoke still runs on an inactive object, so ReMake fires even after the grass was
             // hidden.

@@ -19,9 +19,8 @@ public class SpeedUp : MonoBehaviour
             HeadMove.FollowSpeed *= 2;
             GetComponent<Collider2D>().enabled = false;
             gameObject.active = false;
+            Invoke("Backtospeed",6);
         }
-        // This sits outside the head check, so any contact sets a reset 6 seconds later.
-        Invoke("Backtospeed",6);
     }
     public void  Backtospeed()
     {

@@ -33,6 +33,7 @@ public class ClassicTests : GameTest
         food.AddComponent<Collider2D>();
         eat.play = food.AddComponent<AudioSource>();
         eat.Body = body;
+        BackGround();
         PointAt(10, 30);
         RunUntil(() => Food.Score != 0);
 
@@ -41,12 +42,17 @@ public class ClassicTests : GameTest
         Assert.Equal(2, Length(first));
         Assert.Equal("Body", first.nextTransform.tag);
         Assert.True(first.nextTransform.GetComponent<BodyMove>().preTransform == body.transform);
+        Run(0.5f);
         var copy = GameObject.Find("Food(Clone)");
+        Assert.True(copy != null && copy.GetComponent<Food>().next == null);
         Assert.True(copy.GetComponent<Collider2D>().enabled);
         Assert.InRange(copy.transform.position.x, -27, 26);
         Assert.InRange(copy.transform.position.y, -11.4f, 15);
         Assert.True(food == null);
     }
+
+    // The level's background lies under everything; resting on it moves nothing.
+    static void BackGround() => Make("BackGround", tag: "BackGround").AddComponent<Collider2D>().size = new Vector2(200, 200);
 
     Grass MakeGrass()
     {
@@ -63,6 +69,7 @@ public class ClassicTests : GameTest
         var first = Snake(0, 30, 3);
         var cut = MakeGrass();
         var grass = cut.gameObject;
+        BackGround();
         PointAt(10, 30);
         RunUntil(() => Grass.Score != 0);
 
