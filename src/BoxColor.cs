@@ -17,7 +17,7 @@ public class BoxColor : MonoBehaviour
     void Start()
     {
         //随机颜色
-        num = (int)Random.Range(0, 20);
+        num = Random.Range(0, 20);
         if (num >= 15)
         {
             gameObject.GetComponent<SpriteRenderer>().color = Color.red;
@@ -35,7 +35,7 @@ public class BoxColor : MonoBehaviour
             gameObject.GetComponent<SpriteRenderer>().color = Color.white;
         }
         //随机旋转
-        num2 = (int)Random.Range(0, 20);
+        num2 = Random.Range(0, 20);
     }
   
 

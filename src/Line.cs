@@ -14,7 +14,7 @@ public class Line : MonoBehaviour
     void Start()
     {
         //随机颜色
-        num = (int)Random.Range(0, 20);
+        num = Random.Range(0, 20);
         if (num >= 15)
         {
             gameObject.GetComponent<SpriteRenderer>().color = Color.red;
